@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Ionic.Zip;
+
+namespace SupportTool_GatherLogs
+{
+    public class FileCompressor
+    {
+        /// <summary>
+        /// Expands environment variables in dirsource, so "%tmp%" style paths work; the destination
+        /// is saved exactly as passed. A source folder that does not exist produces no zip and no
+        /// error.
+        /// </summary>
+        public static void compress(string zipdestination, string dirsource)
+        {
+            DirectoryInfo yourDirectoryInfo = new DirectoryInfo(Environment.ExpandEnvironmentVariables(dirsource));
+            if (yourDirectoryInfo.Exists)
+            {
+                try
+                {
+                    using (ZipFile zip = new ZipFile())
+                    {
+                        zip.AddDirectory(Environment.ExpandEnvironmentVariables(dirsource));
+                        zip.Save(zipdestination);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // Any failure while adding or saving is only written to stderr, so the caller
+                    // cannot tell whether the archive was created.
+                    Console.Error.WriteLine("exception: " + ex);
+                }
+            }
+        }
+    }
+}
