@@ -26,9 +26,10 @@ namespace SupportTool_GatherLogs
                 }
                 catch (Exception ex)
                 {
-                    // Any failure while adding or saving is only written to stderr, so the caller
-                    // cannot tell whether the archive was created.
+                    // A failure while adding or saving is written to stderr and passed on, so the
+                    // caller does not report an archive that was never created.
                     Console.Error.WriteLine("exception: " + ex);
+                    throw;
                 }
             }
         }

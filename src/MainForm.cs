@@ -33,7 +33,11 @@ namespace SupportTool_GatherLogs
             progress.Maximum = properties.progresssteps.Length;
             getLogs.Text = "Get Logs";
             getLogs.SetBounds(290, 395, 85, 25);
-            getLogs.Click += (sender, e) => { getlogs(); MessageBox.Show(this, properties.completed, Text); };
+            getLogs.Click += (sender, e) =>
+            {
+                try { getlogs(); MessageBox.Show(this, properties.completed, Text); }
+                catch (Exception ex) { MessageBox.Show(this, ex.Message, Text); }
+            };
             about.Text = "About";
             about.SetBounds(385, 395, 85, 25);
             about.Click += (sender, e) => MessageBox.Show(this,
@@ -49,7 +53,8 @@ namespace SupportTool_GatherLogs
 
         /// <summary>
         /// Runs the stages of properties.progresssteps: copies each existing log folder into the
-        /// temp folder, then zips it to the desktop. The completion message is left to the caller.
+        /// temp folder, then zips it to the desktop. A failed copy or zip is thrown; the completion
+        /// message is left to the caller.
         /// </summary>
         internal void getlogs()
         {

@@ -98,6 +98,19 @@ namespace SupportTool_GatherLogs.Tests
         }
 
         [Fact]
+        public void GetLogsFailsWhenTheZipCannotBeSaved()
+        {
+            write(properties.paths[2], "a.log", "first");
+            Directory.Delete(desktop);
+
+            using (MainForm form = new MainForm())
+            {
+                Assert.ThrowsAny<IOException>(() => form.getlogs());
+                Assert.NotEqual("Done", form.stage.Text);
+            }
+        }
+
+        [Fact]
         public void GetLogsReplacesFilesLeftByAnEarlierRun()
         {
             string left = write(properties.tempLogsFolder, "a.log", "old");
