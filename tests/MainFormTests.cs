@@ -31,7 +31,7 @@ namespace SupportTool_GatherLogs.Tests
         // Writes name under the expanded folder, which keeps the code's backslashes (MONO_IOMAP maps them).
         private string write(string folder, string name, string text)
         {
-            string file = Path.Combine(Directory.CreateDirectory(Environment.ExpandEnvironmentVariables(folder)).FullName, name);
+            string file = Path.Combine(Environment.ExpandEnvironmentVariables(folder), name);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, text);
             return file;
