@@ -76,7 +76,7 @@ namespace SupportTool_GatherLogs
 
             showstage(2);
             FileCompressor.compress(Environment.ExpandEnvironmentVariables(properties.zipdestination)
-                + DateTime.Now.ToString("yyyyMMdd_HHmmss") + properties.zipfilextention, properties.tempLogsFolder3);
+                + DateTime.Now.ToString("yyyyMMdd_HHmmss") + properties.zipfilextention, properties.tempLogsParentFolder);
 
             showstage(3);
         }

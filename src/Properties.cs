@@ -18,11 +18,11 @@ namespace SupportTool_GatherLogs
         internal static readonly string zipdestination = "%userprofile%\\Desktop\\ZenremexLogs_";
         internal static readonly string zipfilextention = ".zip";
         /// <summary>
-        /// Copy target inside tempLogsFolder3; the zip is built from the parent folder, so the
+        /// Copy target inside tempLogsParentFolder; the zip is built from the parent folder, so the
         /// archive's entries sit under "logs".
         /// </summary>
         internal static readonly string tempLogsFolder = "%tmp%\\Rapport\\logs";
-        internal static readonly string tempLogsFolder3 = "%tmp%\\Rapport";
+        internal static readonly string tempLogsParentFolder = "%tmp%\\Rapport";
         internal static readonly string appguidline = 
             Environment.NewLine + 
             "  Log collector tool for IBM Zenremex® Rapport & Apex." +
