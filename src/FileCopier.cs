@@ -81,13 +81,13 @@ namespace SupportTool_GatherLogs
                 {
                     int destinationappender = 1;
                     FileInfo f = new FileInfo(sourceFile);
-                    var extention = f.Extension;
+                    var extension = f.Extension;
                     string filenameOnly;
-                    if (extention.Length > 0)
+                    if (extension.Length > 0)
                     {
                         // The extension is taken from sourceFile but stripped from fileName, so
                         // both are assumed to share one extension.
-                        filenameOnly = fileName.Substring(0, fileName.Length - extention.Length);
+                        filenameOnly = fileName.Substring(0, fileName.Length - extension.Length);
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace SupportTool_GatherLogs
                     // "a(2).log".
                     while (System.IO.File.Exists(destinationPath + fileName))
                     {
-                        fileName = filenameOnly + "(" + destinationappender.ToString() + ")" + extention;
+                        fileName = filenameOnly + "(" + destinationappender.ToString() + ")" + extension;
                         destinationappender++;
                     }
 

@@ -7,12 +7,12 @@ using System.Windows.Forms;
 namespace SupportTool_GatherLogs
 {
     /// <summary>
-    /// The main window: paints properties.appguidline, shows the privacy notice, and gathers the
+    /// The main window: paints properties.appguideline, shows the privacy notice, and gathers the
     /// logs into a zip on the desktop when "Get Logs" is clicked.
     /// </summary>
     public class MainForm : Form
     {
-        private readonly Rectangle guidlineArea = new Rectangle(10, 10, 460, 290);
+        private readonly Rectangle guidelineArea = new Rectangle(10, 10, 460, 290);
         internal readonly Label privacy = new Label();
         internal readonly Label stage = new Label();
         internal readonly ProgressBar progress = new ProgressBar();
@@ -48,7 +48,7 @@ namespace SupportTool_GatherLogs
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            e.Graphics.DrawString(properties.appguidline, Font, SystemBrushes.ControlText, guidlineArea, properties.getFormat());
+            e.Graphics.DrawString(properties.appguideline, Font, SystemBrushes.ControlText, guidelineArea, properties.getFormat());
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace SupportTool_GatherLogs
 
             showstage(2);
             FileCompressor.compress(Environment.ExpandEnvironmentVariables(properties.zipdestination)
-                + DateTime.Now.ToString("yyyyMMdd_HHmmss") + properties.zipfilextention, properties.tempLogsParentFolder);
+                + DateTime.Now.ToString("yyyyMMdd_HHmmss") + properties.zipfileextension, properties.tempLogsParentFolder);
 
             showstage(3);
         }

@@ -12,18 +12,18 @@ namespace SupportTool_GatherLogs
             return format;
         }
         /// <summary>
-        /// Prefix only; callers append a suffix and zipfilextention to form the archive name on the
+        /// Prefix only; callers append a suffix and zipfileextension to form the archive name on the
         /// desktop.
         /// </summary>
         internal static readonly string zipdestination = "%userprofile%\\Desktop\\ZenremexLogs_";
-        internal static readonly string zipfilextention = ".zip";
+        internal static readonly string zipfileextension = ".zip";
         /// <summary>
         /// Copy target inside tempLogsParentFolder; the zip is built from the parent folder, so the
         /// archive's entries sit under "logs".
         /// </summary>
         internal static readonly string tempLogsFolder = "%tmp%\\Rapport\\logs";
         internal static readonly string tempLogsParentFolder = "%tmp%\\Rapport";
-        internal static readonly string appguidline = 
+        internal static readonly string appguideline = 
             Environment.NewLine + 
             "  Log collector tool for IBM Zenremex® Rapport & Apex." +
             Environment.NewLine +

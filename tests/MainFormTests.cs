@@ -46,7 +46,7 @@ namespace SupportTool_GatherLogs.Tests
         }
 
         [Fact]
-        public void StartShowsGuidlinePrivacyAndButtons()
+        public void StartShowsGuidelinePrivacyAndButtons()
         {
             using (MainForm form = new MainForm())
             using (Bitmap shown = new Bitmap(form.Width, form.Height))
@@ -77,7 +77,7 @@ namespace SupportTool_GatherLogs.Tests
             }
 
             string zipfile = Assert.Single(Directory.GetFiles(desktop));
-            Assert.EndsWith(properties.zipfilextention, zipfile);
+            Assert.EndsWith(properties.zipfileextension, zipfile);
             using (ZipFile zip = ZipFile.Read(zipfile))
             {
                 Assert.Equal("first", readentry(zip, "logs/a.log"));
