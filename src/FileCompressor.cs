@@ -13,8 +13,8 @@ namespace SupportTool_GatherLogs
         /// </summary>
         public static void compress(string zipdestination, string dirsource)
         {
-            DirectoryInfo yourDirectoryInfo = new DirectoryInfo(Environment.ExpandEnvironmentVariables(dirsource));
-            if (yourDirectoryInfo.Exists)
+            DirectoryInfo sourceDirectory = new DirectoryInfo(Environment.ExpandEnvironmentVariables(dirsource));
+            if (sourceDirectory.Exists)
             {
                 try
                 {
