@@ -80,8 +80,7 @@ namespace SupportTool_GatherLogs
                 if (System.IO.File.Exists(destinationPath + fileName))
                 {
                     int destinationappender = 1;
-                    FileInfo f = new FileInfo(sourceFile);
-                    var extension = f.Extension;
+                    var extension = new FileInfo(sourceFile).Extension;
                     string filenameOnly;
                     if (extension.Length > 0)
                     {
